@@ -102,6 +102,25 @@ public class MainMenuScript : MonoBehaviour
 
 				}
 				ButtonSoundObject = GameObject.Find ("ButtonSoundObject");
+				AddClickListener (GameObject.Find ("StoreButton"), storeButton_OnClickListener);
+				AddClickListener (GameObject.Find ("MoreButton"), moreButton_OnClickListener);
+				AddClickListener (GameObject.Find ("FeedbackButton"), feedbackButton_OnClickListener);
+				AddClickListener (GameObject.Find ("RateusButton"), RateusButton_OnClickListener);
+				Store.SuccessfullPurchaseEvent += StoreSuccessfullPurchaseEventListener;
+				Store.SuccessRestoreEvent += StoreSuccessRestoreEventListener;
+
+				// The level-selection panel is hidden here, so its buttons are reached through it.
+				Transform levels = levelSelectionScene.transform;
+				AddClickListener (levels.Find ("GameStartButton").gameObject, GameStartButton_OnClickListener);
+				for (int m = 1; levels.Find ("Mission" + m) != null; m++) {
+						DialogButton mission = levels.Find ("Mission" + m).GetComponent<DialogButton> ();
+						mission.Tagging = m;
+						mission.TouchDown_Click_Event += missionSelectionButton_OnClickListener;
+				}
+				selectedMission = levels.Find ("Mission" + missionIndex).gameObject;
+				lockedMissionDialog = levels.Find ("LockedMissionDialog").gameObject;
+				AddClickListener (lockedMissionDialog.transform.Find ("OkButton").gameObject, lockedMissionOkButton_OnClickListener);
+				lockedMissionDialog.SetActive (false);
 
 				// Any pref changes made during Awake are written to disk before the native exit
 				// dialog is created.
@@ -115,8 +134,17 @@ public class MainMenuScript : MonoBehaviour
 				}
 		}
 
+		private void AddClickListener (GameObject button, System.Action<GameObject> listener)
+		{
+				if (button) {
+						button.GetComponent<DialogButton> ().TouchDown_Click_Event += listener;
+				}
+		}
+
 		public void RestoreButton_OnClick (GameObject sender)
 		{
+				PlayButtonSound ();
+				Store.RestorePurchases ();
 		}
 
 		public void StoreSuccessRestoreEventListener (string productId)
@@ -128,7 +156,8 @@ public class MainMenuScript : MonoBehaviour
 
 		public void RemoveAdsButton_OnClick (GameObject sender)
 		{
-
+				PlayButtonSound ();
+				Store.Purchase (AGameUtils.PACKAGE_NAME + ".removeads");
 		}
 
 		public void StoreSuccessfullPurchaseEventListener (string productId)
@@ -153,7 +182,6 @@ public class MainMenuScript : MonoBehaviour
 				// for level 1, mission 3.
 				if (PlayerPrefs.GetInt ("l" + index + "m" + i) == 1) {
 						GameConstants.levelNo = index;
-						// selectedMission must already hold a button here, or this call throws.
 						selectedMission.GetComponent<DialogButton> ().Normal ();
 						sender.GetComponent<DialogButton> ().Selected ();
 						selectedMission = sender;

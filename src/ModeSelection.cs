@@ -13,13 +13,14 @@ public class ModeSelection : MonoBehaviour {
 		// "SceneSwitcher" object must exist in the scene.
 		SceneSwitcher = GameObject.Find ("SceneSwitcher").GetComponent<SceneSwitcher>();
 		SceneSwitcher.LoadMainMenuScene (this.gameObject);
+		ButtonSoundObject = GameObject.Find ("ButtonSoundObject");
+		CareerModeButton.GetComponent<DialogButton> ().TouchDown_Click_Event += CareerModeButton_OnClick;
+		FreeModeButton.GetComponent<DialogButton> ().TouchDown_Click_Event += FreeModeButton_OnClick;
+		BackButton.GetComponent<DialogButton> ().TouchDown_Click_Event += BackButton_OnClick;
 	}
 
 	public void CareerModeButton_OnClick(GameObject sender)
 	{
-
-		// ButtonSoundObject is never assigned in this class, so these Play calls need it to be set
-		// elsewhere.
 		ButtonSoundObject.audio.Play ();
 		GameConstants.CurrentGameMode = GameMode.CareerMode;
 		SceneSwitcher.LoadLevelSelectionScene (this.gameObject);

@@ -14,8 +14,11 @@ public class PlaneCollisionDetection: MonoBehaviour
 		public void OnTriggerEnter (Collider collider)
 		{
             
-				// This handler does nothing yet.
+				// Hitting anything but a hurdle while the game is on crashes the aircraft.
 				if (GameConstants.isGameOver == false && collider != null && collider.tag!="Hurdle") {
+						isCollided = true;
+						GameConstants.isCrashed = true;
+						Instantiate (prefab_detonator, transform.position, Quaternion.identity);
 				}
 		}
 

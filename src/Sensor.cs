@@ -24,6 +24,7 @@ public class Sensor : MonoBehaviour
 				resetTimer = CreateTimer (2.5f);
 				aircraft = GameObject.FindGameObjectWithTag ("Player").GetComponent ("AirCraftHandler") as AirCraftHandler;
 				heliScript = GameObject.FindGameObjectWithTag ("Player").GetComponent ("BBHelicopterScript") as BBHelicopterScript;
+				ResetAdjustments ();
 		}
 
 		public void ResetAdjustments ()
