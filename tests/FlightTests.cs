@@ -104,6 +104,7 @@ public class FlightTests : SceneTest
 		StartFlight (true, 1);
 		BoxCollider trigger = GameObject.Find ("GateTrigger").GetComponent<BoxCollider> ();
 		sensor.SendMessage ("OnTriggerEnter", GameObject.Find ("GateMesh").GetComponent<MeshCollider> ());
+		Host.Frame (sensor);
 		sensor.SendMessage ("OnTriggerEnter", trigger);
 		Assert.False (GameConstants.isGameOver);
 		Time.time += 2.5f;
