@@ -35,13 +35,12 @@ namespace UnityEngine
 		internal static List<GameObject> scene = new List<GameObject> ();
 		internal List<Component> components = new List<Component> ();
 		public string tag = "Untagged";
-		public bool activeSelf { get; private set; }
+		public bool activeSelf { get; private set; } = true;
 		public Transform transform;
 
 		public GameObject (string name)
 		{
 			this.name = name;
-			activeSelf = true;
 			transform = AddComponent<Transform> ();
 			scene.Add (this);
 		}
