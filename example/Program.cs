@@ -16,6 +16,7 @@ public static class Program
 		GameObject sensor = GameObject.Find ("Sensor"), slider = GameObject.Find ("Scroller");
 		Host.Send ("Start", sensor, slider);
 		GameObject[] frame = { slider, helicopter, sensor };
+		BBHelicopterScript heli = helicopter.GetComponent<BBHelicopterScript> ();
 
 		Debug.Log ("Drag the slider up");
 		Host.Mouse (288, true, true, false, frame);
@@ -25,18 +26,18 @@ public static class Program
 			Host.Frame (frame);
 		}
 		Host.Mouse (320, false, false, true, frame);
-		Debug.Log ("Altitude " + helicopter.GetComponent<BBHelicopterScript> ().altitude + ", through the gate");
+		Debug.Log ("Altitude " + heli.altitude + ", through the gate");
 		sensor.SendMessage ("OnTriggerEnter", GameObject.Find ("GateTrigger").GetComponent<BoxCollider> ());
 
 		Debug.Log ("Drag the slider down");
 		Host.Mouse (288, true, true, false, frame);
 		Host.Mouse (272, false, true, false, frame);
 		Host.Mouse (256, false, true, false, frame);
-		while (helicopter.GetComponent<BBHelicopterScript> ().altitude > 4) {
+		while (heli.altitude > 4) {
 			Host.Frame (frame);
 		}
 		Host.Mouse (256, false, false, true, frame);
-		Debug.Log ("Altitude " + helicopter.GetComponent<BBHelicopterScript> ().altitude + ", over the runway");
+		Debug.Log ("Altitude " + heli.altitude + ", over the runway");
 		while (!GameConstants.isGameOver) {
 			Host.Frame (frame);
 		}

@@ -10,8 +10,9 @@ public static class Store
 
 		public static void Purchase (string productId)
 		{
-				Debug.Log ("Store purchase " + productId + (bought.Contains (productId) ? ": paid" : ": unpaid"));
-				if (bought.Contains (productId) && SuccessfullPurchaseEvent != null) {
+				bool paid = bought.Contains (productId);
+				Debug.Log ("Store purchase " + productId + (paid ? ": paid" : ": unpaid"));
+				if (paid && SuccessfullPurchaseEvent != null) {
 						SuccessfullPurchaseEvent (productId);
 				}
 		}
