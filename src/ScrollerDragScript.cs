@@ -18,6 +18,7 @@ public class ScrollerDragScript : MonoBehaviour
 		private Touch touch;
 		int Platform;
 		private bool isScrollerSelected;
+		private int scrollerFingerId;
 		private float oldPositionY;
 		private float rotation_limit;
 
@@ -45,10 +46,8 @@ public class ScrollerDragScript : MonoBehaviour
 
 								touch = Input.GetTouch (i);
 								ray = cam.ScreenPointToRay (touch.position);
-								// A touch is handled only while its ray is still over the slider;
-								// a finger lifted off it never triggers OnMouseEndedEvent, so the
-								// slider is not reset.
-								isScrollerSelected = false;
+								// A touch presses and drags only while its ray is over the slider; the
+								// finger that last dragged it resets it when lifted, wherever it is.
 								if (Physics.Raycast (ray, out hit)) {
 										if ((hit.collider != null) && (hit.collider.tag == "Scroller")) {
 												if (touch.phase == TouchPhase.Began) {
@@ -57,14 +56,15 @@ public class ScrollerDragScript : MonoBehaviour
 												}
 												if (touch.phase == TouchPhase.Moved) {
 														Debug.Log ("Scroller 2");
+														scrollerFingerId = touch.fingerId;
 														OnMouseDragEvent (touch.position);
 												}
-
-												if (touch.phase == TouchPhase.Ended) {
-														Debug.Log ("Scroller 3");
-														OnMouseEndedEvent (touch.position);
-												}
 										}
+								}
+
+								if ((touch.phase == TouchPhase.Ended) && isScrollerSelected && (touch.fingerId == scrollerFingerId)) {
+										Debug.Log ("Scroller 3");
+										OnMouseEndedEvent (touch.position);
 								}
 						}
 
@@ -81,9 +81,9 @@ public class ScrollerDragScript : MonoBehaviour
 								if (Input.GetMouseButton (0)) {
 										OnMouseDragEvent (new Vector2(Input.mousePosition.x,Input.mousePosition.y));
 								}
-								if (Input.GetMouseButtonUp (0)) {
-										OnMouseEndedEvent (new Vector2(Input.mousePosition.x,Input.mousePosition.y));
-								}
+						}
+						if (Input.GetMouseButtonUp (0) && isScrollerSelected) {
+								OnMouseEndedEvent (new Vector2(Input.mousePosition.x,Input.mousePosition.y));
 						}
 				}
 
@@ -140,6 +140,7 @@ public class ScrollerDragScript : MonoBehaviour
 				}
 				// v_2 is the offset from the rest point, from -0.7 up to +0.6.
 				HeliScript.v_2 = clampedY - 1.0f;
+				isScrollerSelected = true;
 		}
 
 
@@ -149,6 +150,7 @@ public class ScrollerDragScript : MonoBehaviour
 				// rest height of 1.
 				HeliScript.v_2 = 0.0f;
 				transform.localPosition = new Vector3 (0, 1, 0);
+				isScrollerSelected = false;
 
 		}
 }

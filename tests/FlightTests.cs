@@ -36,7 +36,7 @@ public class FlightTests : SceneTest
 		Assert.Equal (800, heli.rotation_limit);
 		Assert.False (heli.isLoosingVelocity);
 		Assert.Equal (1.1f, heli.altitude, 3);
-		Host.Mouse (320, false, false, true, slider);
+		Host.Mouse (360, false, false, true, slider);
 		Assert.Equal (1f, slider.transform.localPosition.y);
 		Assert.Equal (0f, heli.v_2);
 	}
@@ -59,7 +59,10 @@ public class FlightTests : SceneTest
 		Assert.Equal (0.3f, slider.transform.localPosition.y, 3);
 		Assert.Equal (-0.7f, heli.v_2, 3);
 		Assert.True (heli.isLoosingVelocity);
-		touch (240, TouchPhase.Ended);
+		Input.touches = new[] { new Touch { position = new Vector2 (x, 240), phase = TouchPhase.Stationary }, new Touch { fingerId = 1, position = new Vector2 (x, 100), phase = TouchPhase.Ended } };
+		Host.Frame (slider);
+		Assert.Equal (0.3f, slider.transform.localPosition.y, 3);
+		touch (200, TouchPhase.Ended);
 		Assert.Equal (1f, slider.transform.localPosition.y);
 		Assert.Equal (0f, heli.v_2);
 	}
