@@ -27,7 +27,7 @@ public class ScrollerDragScript : MonoBehaviour
 		void Start ()
 		{
 				cam = GameObject.Find ("Hud Camera").GetComponent<Camera> ();
-				planeObject = GameObject.FindGameObjectWithTag ("Player").gameObject;
+				planeObject = GameObject.FindGameObjectWithTag ("Player");
 				HeliScript = planeObject.transform.GetComponent<BBHelicopterScript> ();
 				planeObjectRigidbody = planeObject.GetComponent<Rigidbody> ();
 				oldPositionY = transform.position.y;
@@ -92,7 +92,7 @@ public class ScrollerDragScript : MonoBehaviour
 
 
 
-		void OnMouseDownEvent (Vector2 touch)
+		void OnMouseDownEvent (Vector2 position)
 		{
 		}
 
@@ -102,18 +102,16 @@ public class ScrollerDragScript : MonoBehaviour
 		}
 
 
-		void OnMouseDragEvent (Vector2 touch)
+		void OnMouseDragEvent (Vector2 position)
 		{
 				
-				// The names are swapped: the slider's local Y is clamped to the range 0.3 to 1.6,
-				// and it rests at 1.
-				float minlimit = 1.6f;
-				float maxlimit = 0.3f;
+				// The slider's local Y is clamped to the range 0.3 to 1.6, and it rests at 1.
+				float maxLimit = 1.6f;
+				float minLimit = 0.3f;
 				// X is held at a fixed screen column, so only the finger's height moves the
 				// slider; 10 is the depth from the camera.
-				Vector3 touchPos= new Vector3(Utils.getX(74),touch.y,10);
+				Vector3 touchPos= new Vector3(Utils.getX(74),position.y,10);
 				Vector3 newPosition = cam.ScreenToWorldPoint (touchPos) + offset;
-				Vector3 newPos;
 				oldPositionY = newPosition.y;
 				
 				// Dragging upward clears isLoosingVelocity and dragging downward sets it; with no
@@ -126,25 +124,19 @@ public class ScrollerDragScript : MonoBehaviour
 
 				transform.position = newPosition;
 
-				float clampedY = Mathf.Clamp (transform.localPosition.y, maxlimit, minlimit);
-				 newPos = new Vector3 (0, clampedY, 0);
-				transform.localPosition = newPos;
+				float clampedY = Mathf.Clamp (transform.localPosition.y, minLimit, maxLimit);
+				transform.localPosition = new Vector3 (0, clampedY, 0);
 				// The rotation limit scales with the slider, e.g. 500 * 1.6 = 800 at the top and
 				// 500 * 0.3 = 150 at the bottom.
-				HeliScript.rotation_limit = (int)(rotation_limit * (clampedY));
-				if (HeliScript.isLoosingVelocity) {
-						
-						HeliScript.hoverNow = false;
-				} else {
-						HeliScript.hoverNow = false;
-				}
+				HeliScript.rotation_limit = (int)(rotation_limit * clampedY);
+				HeliScript.hoverNow = false;
 				// v_2 is the offset from the rest point, from -0.7 up to +0.6.
 				HeliScript.v_2 = clampedY - 1.0f;
 				isScrollerSelected = true;
 		}
 
 
-		void OnMouseEndedEvent (Vector3 touch)
+		void OnMouseEndedEvent (Vector3 position)
 		{
 				// When the touch is released, v_2 goes back to 0 and the slider returns to its
 				// rest height of 1.
