@@ -22,10 +22,10 @@ public class MainMenuScript : MonoBehaviour
 		private GameObject Logo;
 		private GameObject PlayButton;
 		/// <summary>
-		/// index is the level number used in the "l{index}m{mission}" unlock keys and the
-		/// "Level{index}" scene name; both start at 1.
+		/// levelIndex is the level number used in the "l{level}m{mission}" unlock keys and the
+		/// "Level{level}" scene name; both start at 1.
 		/// </summary>
-		private int index = 1, missionIndex = 1;
+		private int levelIndex = 1, missionIndex = 1;
 		private SceneSwitcher sceneSwitcher;
 
 		[DllImport("__Internal")]
@@ -177,11 +177,11 @@ public class MainMenuScript : MonoBehaviour
 		private void missionSelectionButton_OnClickListener (GameObject sender)
 		{
 				PlayButtonSound ();
-				int i = sender.GetComponent<DialogButton> ().Tagging;
+				int mission = sender.GetComponent<DialogButton> ().Tagging;
 				// A mission is unlocked when the pref "l{level}m{mission}" equals 1, e.g. "l1m3"
 				// for level 1, mission 3.
-				if (PlayerPrefs.GetInt ("l" + index + "m" + i) == 1) {
-						GameConstants.levelNo = index;
+				if (PlayerPrefs.GetInt ("l" + levelIndex + "m" + mission) == 1) {
+						GameConstants.levelNo = levelIndex;
 						selectedMission.GetComponent<DialogButton> ().Normal ();
 						sender.GetComponent<DialogButton> ().Selected ();
 						selectedMission = sender;
@@ -191,9 +191,8 @@ public class MainMenuScript : MonoBehaviour
 						// While the locked-mission dialog is open, every object tagged "Button" is
 						// disabled; lockedMissionOkButton_OnClickListener turns them back on.
 						GameObject[] allObject = GameObject.FindGameObjectsWithTag ("Button");
-						int length = allObject.Length;
-						for (int v = 0; v < length; v++) {
-								allObject [v].gameObject.GetComponent<DialogButton> ().SetActive (false);
+						for (int i = 0; i < allObject.Length; i++) {
+								allObject [i].GetComponent<DialogButton> ().SetActive (false);
 						}
 				}
 		}
@@ -202,10 +201,9 @@ public class MainMenuScript : MonoBehaviour
 		{
 				PlayButtonSound ();
 				GameObject[] allObject = GameObject.FindGameObjectsWithTag ("Button");
-				int length = allObject.Length;
 				lockedMissionDialog.SetActive (false);
-				for (int v = 0; v < length; v++) {
-						allObject [v].gameObject.GetComponent<DialogButton> ().SetActive (true);
+				for (int i = 0; i < allObject.Length; i++) {
+						allObject [i].GetComponent<DialogButton> ().SetActive (true);
 				}
 		}
 
@@ -255,7 +253,7 @@ public class MainMenuScript : MonoBehaviour
 		private void GameStartButton_OnClickListener (GameObject sender)
 		{
 				PlayButtonSound ();
-				PlayerPrefs.SetString ("selectedLevel", "Level" + index);
+				PlayerPrefs.SetString ("selectedLevel", "Level" + levelIndex);
 				PlayerPrefs.Save ();
 				Application.LoadLevel ("WeaponSelectionScene");
 		}
