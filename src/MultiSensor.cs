@@ -8,10 +8,10 @@ public class MultiSensor : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	   aircraft = GameObject.FindGameObjectWithTag("Player").GetComponent("AirCraftHandler") as AirCraftHandler;
+	   aircraft = GameObject.FindGameObjectWithTag("Player").GetComponent<AirCraftHandler>();
 		// Multi-sensor handling is on only when Sensor's single-sensor mode is off, so exactly one
 		// of the two handles hurdles.
-		isEnabled = !(GameObject.Find("Sensor").GetComponent("Sensor") as Sensor).isSensorModeEnabled;
+		isEnabled = !GameObject.Find("Sensor").GetComponent<Sensor>().isSensorModeEnabled;
 	}
 
 	void OnTriggerEnter(Collider collider)
@@ -27,7 +27,7 @@ public class MultiSensor : MonoBehaviour {
 				if (aircraft != null) {
 					aircraft.CheckMissionStat (collider.transform.GetComponent<Hurdle> ().tag);
 				}
-				collider.transform.gameObject.SetActive (false);
+				collider.gameObject.SetActive (false);
 			}
 		}
 	}

@@ -5,7 +5,7 @@ public class PeopleScript : MonoBehaviour {
 	private AirCraftHandler gameHandler ;
 	// Use this for initialization
 	void Start () {
-	gameHandler = (GameObject.Find("HelicopterApache").GetComponent("AirCraftHandler")as AirCraftHandler);
+	gameHandler = GameObject.Find("HelicopterApache").GetComponent<AirCraftHandler>();
 	}
 	
 	/// <summary>

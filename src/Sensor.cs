@@ -22,8 +22,8 @@ public class Sensor : MonoBehaviour
 				// After a mesh hit, the 2.5 s timer clears the failed flag, so gates can be scored
 				// again once it runs out.
 				resetTimer = CreateTimer (2.5f);
-				aircraft = GameObject.FindGameObjectWithTag ("Player").GetComponent ("AirCraftHandler") as AirCraftHandler;
-				heliScript = GameObject.FindGameObjectWithTag ("Player").GetComponent ("BBHelicopterScript") as BBHelicopterScript;
+				aircraft = GameObject.FindGameObjectWithTag ("Player").GetComponent<AirCraftHandler> ();
+				heliScript = GameObject.FindGameObjectWithTag ("Player").GetComponent<BBHelicopterScript> ();
 				ResetAdjustments ();
 		}
 
@@ -35,9 +35,7 @@ public class Sensor : MonoBehaviour
 						GameObject[] wall_objects = GameObject.FindGameObjectsWithTag ("Hurdle");
 
 						for (int i = 0; i < wall_objects.Length; i++) {
-								Transform temp_transform;
-
-								temp_transform = wall_objects [i].transform;
+								Transform temp_transform = wall_objects [i].transform;
 
 								if (temp_transform.GetComponent<MeshCollider> () != null) {
 										temp_transform.GetComponent<MeshCollider> ().enabled = false;
@@ -114,7 +112,7 @@ public class Sensor : MonoBehaviour
 										landingCount += 0.05f;
 										// A landing counts only after a take-off; runways report
 										// stat 5 and ship runways stat 7.
-										if (landingCount > 3.0f && isTakeOffOnce == true) {
+										if (landingCount > 3.0f && isTakeOffOnce) {
 												landingCount = 0.0f;
 												isLanded = true;
 												isTakeOffOnce = false;
@@ -164,7 +162,7 @@ public class Sensor : MonoBehaviour
 										collider.transform.parent.gameObject.SetActive (false);
 								}
 								if (!isSensorModeEnabled) {
-										collider.transform.gameObject.SetActive (false);
+										collider.gameObject.SetActive (false);
 								}
                             
 								
@@ -174,13 +172,13 @@ public class Sensor : MonoBehaviour
 		}
 
 		//Timer created here
-		private Timer CreateTimer (float delay_)
+		private Timer CreateTimer (float delay)
 		{
 				// Each Sensor gets its own copy of the scene object named "Timer", so there must
 				// be one in the scene.
-				GameObject go = (GameObject)(Instantiate (GameObject.Find ("Timer").gameObject, Vector3.zero, Quaternion.identity));
-				Timer timer = (Timer)go.GetComponent ("Timer");
-				timer.SetTimeDuration (delay_);
+				GameObject go = (GameObject)Instantiate (GameObject.Find ("Timer"), Vector3.zero, Quaternion.identity);
+				Timer timer = go.GetComponent<Timer> ();
+				timer.SetTimeDuration (delay);
 				return timer;
 		}
 }

@@ -79,11 +79,6 @@ namespace UnityEngine
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		public Component GetComponent (string type)
-		{
-			return components.Find (c => c.GetType ().Name == type);
-		}
-
 		public T AddComponent<T> () where T : Component, new()
 		{
 			T component = new T ();
@@ -113,11 +108,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component
 		{
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (string type)
-		{
-			return gameObject.GetComponent (type);
 		}
 
 		public T[] GetComponentsInChildren<T> () where T : Component
