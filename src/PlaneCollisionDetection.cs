@@ -6,16 +6,11 @@ public class PlaneCollisionDetection: MonoBehaviour
 
 		public GameObject prefab_detonator;
 
-		public PlaneCollisionDetection ()
-		{
-			
-		}
-
 		public void OnTriggerEnter (Collider collider)
 		{
             
 				// Hitting anything but a hurdle while the game is on crashes the aircraft.
-				if (GameConstants.isGameOver == false && collider != null && collider.tag!="Hurdle") {
+				if (!GameConstants.isGameOver && collider != null && collider.tag!="Hurdle") {
 						isCollided = true;
 						GameConstants.isCrashed = true;
 						Instantiate (prefab_detonator, transform.position, Quaternion.identity);
